@@ -13,7 +13,7 @@ namespace ZALRILOR {
         if (strAssemblyName.Contains(",")) {
           strAssemblyName = strAssemblyName.Substring(0, strAssemblyName.IndexOf(','));
         }
-        return Assembly.LoadFrom(Environment.ExpandEnvironmentVariables(Assembly.GetExecutingAssembly().Location) + strAssemblyName + ".dll");
+        return Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.ExpandEnvironmentVariables(Assembly.GetExecutingAssembly().Location)), strAssemblyName + ".dll"));
       }
       catch (Exception) {
         return null;

@@ -258,6 +258,78 @@ namespace ObbeFen.ivlib {
             this.systemlog = systemlog;
         }
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLibraryCapabilities", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class GetLibraryCapabilitiesRequest {
+        
+        public GetLibraryCapabilitiesRequest() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetDeviceCapabilities", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class GetDeviceCapabilitiesRequest {
+        
+        public GetDeviceCapabilitiesRequest() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="TerminateEngineResponse", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class TerminateEngineResponse {
+        
+        public TerminateEngineResponse() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="KillAllEngines", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class KillAllEnginesRequest {
+        
+        public KillAllEnginesRequest() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetAllConfiguredEngines", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class GetAllConfiguredEnginesRequest {
+        
+        public GetAllConfiguredEnginesRequest() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetFirmwareRevision", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class GetFirmwareRevisionRequest {
+        
+        public GetFirmwareRevisionRequest() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetLastError", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class GetLastErrorRequest {
+        
+        public GetLastErrorRequest() {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetSystemLog", WrapperNamespace="urn:ivlib", IsWrapped=true)]
+    public class GetSystemLogRequest {
+        
+        public GetSystemLogRequest() {
+        }
+    }
 }
 
 #pragma warning restore 1591
