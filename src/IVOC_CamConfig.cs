@@ -31,8 +31,7 @@ namespace ObbeFen
             request.OutputDestId = "0";
 
             //Make the request
-            InitializeEngineResponse response = new InitializeEngineResponse();
-            response = Camera.InitializeEngine(request);
+            InitializeEngineResponse response = Camera.InitializeEngine(request);
             m_strEngineId = response.engineId;
 
             return response.engineId;
@@ -43,11 +42,8 @@ namespace ObbeFen
             //Setup request
             GetLibraryCapabilitiesRequest request = new GetLibraryCapabilitiesRequest();
 
-            //Capabilities string
-            GetLibraryCapabilitiesResponse response = new GetLibraryCapabilitiesResponse();
-
             //Make the request
-            response = Camera.GetLibraryCapabilities(request);
+            GetLibraryCapabilitiesResponse response = Camera.GetLibraryCapabilities(request);
 
             XmlDocument xmlOut = new XmlDocument();
             xmlOut.LoadXml(response.capabilities);
@@ -120,9 +116,7 @@ namespace ObbeFen
         internal XmlDocument GetXSLT(int xslt)
         {
             GetXSLTRequest request = new GetXSLTRequest(xslt);
-            GetXSLTResponse response = new GetXSLTResponse();
-
-            response = Camera.GetXSLT(request);
+            GetXSLTResponse response = Camera.GetXSLT(request);
 
             XmlDocument xmlOut = new XmlDocument();
             xmlOut.LoadXml(response.XSLT);
@@ -161,8 +155,6 @@ namespace ObbeFen
         {
             //Setup request
             GetFirmwareRevisionRequest request = new GetFirmwareRevisionRequest();
-
-            GetFirmwareRevisionResponse response = new GetFirmwareRevisionResponse();
 
             //Make the request
             return Camera.GetFirmwareRevision(request).firmwarerevision;
@@ -255,8 +247,7 @@ namespace ObbeFen
                     }
 
                     //Get Transform
-                    XmlDocument t = new XmlDocument();
-                    t = camConnection.GetCameraCapsXSLT();
+                    XmlDocument t = camConnection.GetCameraCapsXSLT();
                     
                     XsltArgumentList pList = new XsltArgumentList();
                     pList.AddParam("embeddedIV", "", "true");
@@ -294,8 +285,7 @@ namespace ObbeFen
                     }
 
                     //Get Transform
-                    XmlDocument t = new XmlDocument();
-                    t = camConnection.GetCameraConfigCapsXSLT();
+                    XmlDocument t = camConnection.GetCameraConfigCapsXSLT();
                     
                     XsltArgumentList pList = new XsltArgumentList();
                     pList.AddParam("UsingEmbedded", "", "true");
@@ -349,8 +339,7 @@ namespace ObbeFen
                     }
 
                     //Get Transform
-                    XmlDocument t = new XmlDocument();
-                    t = camConnection.GetChannelParamCapsXSLT();
+                    XmlDocument t = camConnection.GetChannelParamCapsXSLT();
                     
                     XsltArgumentList pList = new XsltArgumentList();
                     pList.AddParam("embeddedIV", "", "true");
@@ -371,13 +360,12 @@ namespace ObbeFen
             string ns = @"http://www.elrevex.com/ZALRILOR/2002/LNRAPI";
 
             //Where we will put our response
-            XmlNode response = new XmlDocument();
+            XmlNode response;
 
             try
             { 
                 //Get Transform
-                XmlDocument t = new XmlDocument();
-                t = camConnection.GetDefaultsXSLT();
+                XmlDocument t = camConnection.GetDefaultsXSLT();
 
                 //Get Capabilities
                 XmlDocument caps = (!string.IsNullOrEmpty(m_CamCaps.OuterXml)) ? 
@@ -554,8 +542,6 @@ namespace ObbeFen
 
         public void SendCameraConfig( int lWidth, int lHeight, int rotation)
         {
-            XmlDocument t = new XmlDocument();
-            
             if (string.IsNullOrEmpty(m_xmlConfig.OuterXml))
             {
                 ClearCameraConfig();
@@ -577,7 +563,7 @@ namespace ObbeFen
                 string resolution = lWidth.ToString() +"x"+ lHeight.ToString();
 
                 // Select Transform and create argument list
-                t = camConnection.GetConfigurationXSLT();
+                XmlDocument t = camConnection.GetConfigurationXSLT();
                 XsltArgumentList argList = new XsltArgumentList();
 
                 //Add parameters to list
