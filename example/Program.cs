@@ -1,4 +1,4 @@
-// The start: does the video host's part. Loads the plug-in, points it at a camera
+// Does the video host's part: loads the plug-in, points it at a camera
 // (IP PORT PATH USER PASSWORD), then makes one IIVOC_CamConfig call per line of input.
 namespace ObbeFen.Example
 {

@@ -12,7 +12,7 @@ namespace ObbeFen.Tests
     using ObbeFen.ivlib;
     using Xunit;
 
-    // The jobs that talk to the camera, through TalveLia as the host calls it, against the camera's stand-in.
+    // Calls that talk to the camera, through TalveLia as the host calls it, against the camera's stand-in.
     public class CameraTests : IDisposable
     {
         private const string Ns = "http://www.elrevex.com/ZALRILOR/2002/LNRAPI";

@@ -7,7 +7,7 @@ namespace ObbeFen.Tests
     using Lnl.Video.Api.Interop;
     using Xunit;
 
-    // The jobs that need no camera.
+    // Calls that need no camera.
     public class PluginTests
     {
         [Fact]
